@@ -1,0 +1,17 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class LevelSelect : MonoBehaviour
+{
+    private GameObject prefab;
+    public Transform tr;
+    void Start()
+    {
+        prefab = (GameObject)Resources.Load("Prefabs/LevelButton");
+        int[] LevelInt = new int[100];
+        foreach (var i in LevelInt)
+        {
+            GameObject temp = Instantiate(prefab, tr);
+        }
+    }
+}
