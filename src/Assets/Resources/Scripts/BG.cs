@@ -24,7 +24,7 @@ public class BG : MonoBehaviour
     }
     public void Startscne()
     {
-        SceneManager.LoadScene(PlayerPrefs.GetInt("LEVEL - ", PlayerPrefs.GetInt("LEVEL - ", 1) + 1));
+        SceneManager.LoadScene(PlayerPrefs.GetInt("LEVEL - ", 1) + 1);
         
     }
 }
