@@ -6,7 +6,8 @@ using UnityEngine.UI;
 
 public static class Scenes
 {
-    // each pole's rings from bottom to top; the table is cycled over the 100 levels
+    // each pole's rings from bottom to top, built in that order: poles.Start turns them so that child 0 is the
+    // top ring; the table is cycled over the 100 levels
     static readonly string[][][] layouts =
     {
         new[] { new[] { "blue", "blue", "blue", "red" }, new[] { "red", "red", "red" }, new[] { "blue" } },

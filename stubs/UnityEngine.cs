@@ -330,6 +330,11 @@ namespace UnityEngine
         public static int Range(int min, int max) => random.Next(min, max);
     }
 
+    public static class Mathf
+    {
+        public static int Max(int a, int b) => Math.Max(a, b);
+    }
+
     public static class Debug
     {
         public static void Log(object message) => Console.WriteLine(message);
@@ -379,7 +384,8 @@ namespace UnityEngine
 
     public static class Application
     {
-        public static RuntimePlatform platform => RuntimePlatform.Android;
+        // host: another platform, as a test sets it
+        public static RuntimePlatform platform = RuntimePlatform.Android;
 
         public static SystemLanguage systemLanguage =>
             CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "zh" ? SystemLanguage.Chinese : SystemLanguage.English;
@@ -420,7 +426,11 @@ namespace UnityEngine
 
     public class AndroidJavaClass : AndroidJavaObject
     {
-        public AndroidJavaClass(string className) : base(className) { }
+        // as in the engine, there is no Java side off Android
+        public AndroidJavaClass(string className) : base(className)
+        {
+            if (Application.platform != RuntimePlatform.Android) throw new Exception("JNI: no Java VM off Android");
+        }
 
         public T CallStatic<T>(string methodName, params object[] args)
         {

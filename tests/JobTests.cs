@@ -39,6 +39,19 @@ public class JobTests
         Assert.Equal("MENU", Scene);
         Assert.Equal(kept, Managers());
         foreach (var manager in kept) Assert.Single(Engine.objects, g => g && g.name == manager.name);
+
+        // off Android there is no Java side: the boot still ends on the menu
+        Application.platform = RuntimePlatform.IPhonePlayer;
+        try
+        {
+            Scenes.Boot();
+            Player.Wait(0.1f);
+            Assert.Equal("MENU", Scene);
+        }
+        finally
+        {
+            Application.platform = RuntimePlatform.Android;
+        }
     }
 
     [Fact]
@@ -93,6 +106,21 @@ public class JobTests
             Assert.Equal(level + 1, Progress);
         }
         Assert.True(Called("Show_V_inters"));
+
+        // a replayed level passed to the last one: the saved level stays the furthest, and the start screen opens it
+        PlayerPrefs.SetInt("LEVEL - ", 99);
+        SceneManager.LoadScene("96");
+        Player.Wait(0.1f);
+        for (int level = 96; level <= 99; level++)
+        {
+            LevelComplete.instance.NextButton();
+            Player.Wait(0.1f);
+        }
+        Assert.Equal("MENU", Scene);
+        Assert.Equal(99, Progress);
+        Object.FindObjectOfType<BG>().Startscne();
+        Player.Wait(0.1f);
+        Assert.Equal("99", Scene);
     }
 
     [Fact]
@@ -109,6 +137,14 @@ public class JobTests
         Player.Wait(0.1f);
         Assert.Equal("2", Scene);
         Assert.Equal(2, Progress);
+
+        // a replayed level skipped: the saved level stays the furthest
+        PlayerPrefs.SetInt("LEVEL - ", 5);
+        Object.FindObjectOfType<InGame>().Skipfunction();
+        Xmad.instance.gameObject.SendMessage("TestBackCall");
+        Player.Wait(0.1f);
+        Assert.Equal("3", Scene);
+        Assert.Equal(5, Progress);
     }
 
     [Fact]

@@ -31,9 +31,12 @@ public class Xmad : MonoBehaviour
         }
 
         //获取java对象
-        AndroidJavaClass jc = new AndroidJavaClass("com.norralor.miad.MainActivity");
-        jo = jc.CallStatic<AndroidJavaObject>("GetInstance", gameObject.name);
-        jo.Call("Init", APP_ID_id, VSplash_id, HSplash_id, VInterstitial_id, HInterstitial_id, NewsFeed_id, Banner_id, VRewardVideo_id, HRewardVideo_id, Float_id, TEMPLATE_id);
+        if (Application.platform == RuntimePlatform.Android)
+        {
+            AndroidJavaClass jc = new AndroidJavaClass("com.norralor.miad.MainActivity");
+            jo = jc.CallStatic<AndroidJavaObject>("GetInstance", gameObject.name);
+            jo.Call("Init", APP_ID_id, VSplash_id, HSplash_id, VInterstitial_id, HInterstitial_id, NewsFeed_id, Banner_id, VRewardVideo_id, HRewardVideo_id, Float_id, TEMPLATE_id);
+        }
         Invoke("Init_Feed", 0.5f);
         Invoke("Init_inters", 1f);
         Invoke("Init_Reward", 1.5f);

@@ -24,8 +24,11 @@ public class BdLianYun : MonoBehaviour
         }
         else if (instance != this)
         { Destroy(transform.gameObject); }
-        jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+        if (Application.platform == RuntimePlatform.Android)
+        {
+            jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+        }
         SceneManager.LoadScene("MENU");
     }
     /// <summary>

@@ -45,7 +45,7 @@ public class InGame : MonoBehaviour
         }
         else
         {
-            PlayerPrefs.SetInt("LEVEL - ", PlayerPrefs.GetInt("LEVEL - ", 1) + 1);
+            PlayerPrefs.SetInt("LEVEL - ", Mathf.Max(PlayerPrefs.GetInt("LEVEL - ", 1), SceneManager.GetActiveScene().buildIndex));
             SceneManager.LoadScene((SceneManager.GetActiveScene().buildIndex + 1));
         }
     }

@@ -47,7 +47,7 @@ public class LevelComplete : MonoBehaviour
         else
         {
 
-            PlayerPrefs.SetInt("LEVEL - ", PlayerPrefs.GetInt("LEVEL - ", 1) + 1);
+            PlayerPrefs.SetInt("LEVEL - ", Mathf.Max(PlayerPrefs.GetInt("LEVEL - ", 1), SceneManager.GetActiveScene().buildIndex));
             SceneManager.LoadScene((SceneManager.GetActiveScene().buildIndex + 1));
         }
         AdsComplete();
