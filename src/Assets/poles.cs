@@ -16,11 +16,11 @@ public class poles : MonoBehaviour
         {
 
             parentObj.GetChild(i).position = movePos[i].position;
-            MoveObject rrrr = parentObj.GetChild(i).GetComponent<MoveObject>();
-            rrrr.poleScript = GetComponent<poles>();
-            rrrr.firstPos = firstPos;
-            rrrr.targetPos = movePos[i];
-            rrrr.parentPos = parentObj;
+            MoveObject moveScript = parentObj.GetChild(i).GetComponent<MoveObject>();
+            moveScript.poleScript = GetComponent<poles>();
+            moveScript.firstPos = firstPos;
+            moveScript.targetPos = movePos[i];
+            moveScript.parentPos = parentObj;
             parentObj.GetChild(i).SetAsFirstSibling();
             count++;
         }
@@ -44,21 +44,21 @@ public class poles : MonoBehaviour
                             otherObj.transform.SetParent(parentObj);
                             otherObj.transform.SetAsFirstSibling();
 
-                            MoveObject rrFirst = otherObj.GetComponent<MoveObject>();
-                            rrFirst.targetPos = movePos[count];
-                            rrFirst.firstPos = firstPos;
-                            rrFirst.parentPos = parentObj;
-                            rrFirst.poleScript = GetComponent<poles>();
-                            rrFirst.move = true;
-                            rrFirst.first = true;
+                            MoveObject moveScript = otherObj.GetComponent<MoveObject>();
+                            moveScript.targetPos = movePos[count];
+                            moveScript.firstPos = firstPos;
+                            moveScript.parentPos = parentObj;
+                            moveScript.poleScript = GetComponent<poles>();
+                            moveScript.move = true;
+                            moveScript.first = true;
                         }
                         else
                         {
                             if (GameManager.Instance.clickedObj)
                             {
-                                MoveObject rrr = GameManager.Instance.clickedObj.GetComponent<MoveObject>();
-                                rrr.move = true;
-                                rrr.first = true;
+                                MoveObject moveScript = GameManager.Instance.clickedObj.GetComponent<MoveObject>();
+                                moveScript.move = true;
+                                moveScript.first = true;
                                 otherObj.transform.SetAsFirstSibling();
                             }
 
