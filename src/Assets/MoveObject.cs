@@ -103,7 +103,7 @@ public class MoveObject : MonoBehaviour
             pos = Camera.main.ScreenToWorldPoint(pos);
             pos.z = poleScript.posZ;
 
-            Vector3 targetPos = new Vector3(pos.x + (poleScript.addX), GameManager.Instance.moveHeight, pos.z + pos.y);
+            Vector3 dragPos = new Vector3(pos.x + (poleScript.addX), GameManager.Instance.moveHeight, pos.z + pos.y);
 
             if (move == false)
             {
@@ -111,7 +111,7 @@ public class MoveObject : MonoBehaviour
                 {
                     print("carry" + gameObject.name);
 
-                    transform.parent.GetChild(0).localPosition = targetPos;
+                    transform.parent.GetChild(0).localPosition = dragPos;
 
                     GameManager.Instance.clicking = false;
                     GameManager.Instance.TurnOffColls();
@@ -129,9 +129,9 @@ public class MoveObject : MonoBehaviour
 
                     print("mouseDrag");
 
-                    Vector3 kkk = new Vector3(transform.localPosition.x, GameManager.Instance.moveHeight, transform.localPosition.z);
+                    Vector3 liftPos = new Vector3(transform.localPosition.x, GameManager.Instance.moveHeight, transform.localPosition.z);
 
-                    transform.parent.GetChild(0).localPosition = kkk;
+                    transform.parent.GetChild(0).localPosition = liftPos;
                 }
             }
 
