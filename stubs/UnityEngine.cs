@@ -78,7 +78,6 @@ namespace UnityEngine
         internal bool kept;
         public string tag;
         public Transform transform { get; }
-        public GameObject gameObject => this;
         public bool activeSelf { get; private set; } = true;
         public bool activeInHierarchy => !destroyed && activeSelf && (!transform.parent || transform.parent.gameObject.activeInHierarchy);
 

@@ -17,9 +17,9 @@ public class UIManager : MonoBehaviour
         Camera.main.backgroundColor = c;
 
 
-        GameObject kk = GameObject.Find("PolesParent").gameObject;
-        kk.transform.localScale += new Vector3(-0.2f,-0.2f ,0);
-        kk.transform.localPosition += new Vector3(-0.2f , 0.1f , 0);
+        GameObject polesParent = GameObject.Find("PolesParent");
+        polesParent.transform.localScale += new Vector3(-0.2f,-0.2f ,0);
+        polesParent.transform.localPosition += new Vector3(-0.2f , 0.1f , 0);
     }
 
     // Update is called once per frame
