@@ -104,19 +104,18 @@ public class GameManager : MonoBehaviour
     /// <summary>
     /// 在目标位置放置透明的克隆方块
     /// </summary>
-    /// <param name="pos"></param>
-    /// <param name="places"></param>
-    public void CloneObjPosMethod(Transform pos, Transform places)
+    /// <param name="ring"></param>
+    /// <param name="place"></param>
+    public void CloneObjPosMethod(Transform ring, Transform place)
     {
-        MeshRenderer cloneMaterial = cloneObj.GetComponent<MeshRenderer>();
-        Color savedColor1 = pos.GetComponent<MeshRenderer>().materials[0].color;
-        Color savedColor2 = pos.GetComponent<MeshRenderer>().materials[1].color;
+        MeshRenderer cloneRenderer = cloneObj.GetComponent<MeshRenderer>();
+        Color savedColor1 = ring.GetComponent<MeshRenderer>().materials[0].color;
+        Color savedColor2 = ring.GetComponent<MeshRenderer>().materials[1].color;
         savedColor1.a = 0;
         savedColor2.a = 0;
-        cloneMaterial.materials[0].color = savedColor1;
-        cloneMaterial.materials[1].color = savedColor2;
-        Vector3 pos2 = new Vector3(places.position.x, places.position.y + 0.12f, places.position.z);
-        cloneObj.transform.position = pos2;
+        cloneRenderer.materials[0].color = savedColor1;
+        cloneRenderer.materials[1].color = savedColor2;
+        cloneObj.transform.position = new Vector3(place.position.x, place.position.y + 0.12f, place.position.z);
         cloneObj.SetActive(true);
     }
 
