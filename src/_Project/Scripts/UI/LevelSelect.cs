@@ -11,7 +11,7 @@ public class LevelSelect : MonoBehaviour
         int[] LevelInt = new int[100];
         foreach (var i in LevelInt)
         {
-            GameObject temp = Instantiate(prefab, tr);
+            Instantiate(prefab, tr);
         }
     }
 }
